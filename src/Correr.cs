@@ -241,8 +241,8 @@ public class Correr : MonoBehaviour {
 
 		Rect pos = new Rect(Screen.width*0.35f, Screen.height*0.35f, Screen.width*0.3f, Screen.height*0.1f);
 		if( GUI.Button(pos, "Reinicia") ){
-			// Scene 2 restarts the chase, and scene 0 is the menu.
-			SceneManager.LoadScene(2);
+			// Scene 3 restarts the chase, and scene 0 is the menu.
+			SceneManager.LoadScene(3);
 		}
 
 		Rect pos2 = new Rect(Screen.width*0.35f, Screen.height*0.55f, Screen.width*0.3f, Screen.height*0.1f);

@@ -977,7 +977,7 @@ public class combate2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Clears animator flags and draws the restart screen; scene 1 restarts, scene 0 is the menu,
+    /// Clears animator flags and draws the restart screen; scene 2 restarts, scene 0 is the menu,
     /// by build index.
     /// </summary>
     void menuReinicio(string mensaje)
@@ -1001,7 +1001,7 @@ public class combate2 : MonoBehaviour
         Rect rectangle = new Rect(Screen.width * 0.35f, Screen.height * 0.35f, Screen.width * 0.3f, Screen.height * 0.1f);
         if (GUI.Button(rectangle, "Reinicia"))
         {
-            SceneManager.LoadScene(1);
+            SceneManager.LoadScene(2);
         }
 
         Rect rectangle2 = new Rect(Screen.width * 0.35f, Screen.height * 0.55f, Screen.width * 0.3f, Screen.height * 0.1f);
