@@ -39,7 +39,8 @@ public class Combate2Tests : Escena
         Hasta(() => combate.estado == 2, "Left2");
         Hasta(() => combate.estado == 3, "Up");
         Assert.True(combate.fallo);
-        Hasta(() => combate.gana, "Right2");
+        Linea("Right2");
+        Assert.True(combate.gana);
         Assert.True(Dibujado("Ha ganado el jugador 1"));
 
         Assert.Equal(new[] { "scene 2" }, Linea("click Reinicia"));
@@ -49,7 +50,8 @@ public class Combate2Tests : Escena
         Hasta(() => revancha.estado == 4, "Right2");
         Hasta(() => revancha.estado == 5, "Up");
         Hasta(() => revancha.estado == 6, "Down2");
-        Hasta(() => revancha.pierde, "Down");
+        Linea("Down");
+        Assert.True(revancha.pierde);
         Assert.True(Dibujado("Ha ganado el jugador 2"));
     }
 

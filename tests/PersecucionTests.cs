@@ -93,8 +93,12 @@ public class PersecucionTests : Escena
     public void TheHudIconFollowsDistanciaOverDistanciaFin()
     {
         Corre(5);
-        var icono = Engine.Drawn.Single(d => d.image == correr.GUI_icono).position;
-        Assert.Equal(35 * correr.distancia / correr.distanciaFin, icono.width, 0.01f);
+        foreach (var distancia in new[] { correr.distancia, 2000 }) {
+            correr.distancia = distancia;
+            Linea("");
+            var icono = Engine.Drawn.Single(d => d.image == correr.GUI_icono).position;
+            Assert.Equal(35 * correr.distancia / correr.distanciaFin, icono.width, 0.01f);
+        }
     }
 
     [Fact]
@@ -114,7 +118,8 @@ public class PersecucionTests : Escena
         Assert.False(primerObstaculo);
         Assert.All(caminos.obstaculosActuales, o => Assert.True(o.transform.position.x >= x - pantalla));
         Assert.Contains(caminos.bosqueActual, s => s.transform.position.x + 10 > x + pantalla);
-        Assert.Contains(caminos.obstaculosActuales, o => o.transform.position.x >= x + pantalla);
+        Assert.InRange(caminos.bosqueActual.Count, 1, 3);
+        Assert.Single(caminos.obstaculosActuales, o => o.transform.position.x >= x + pantalla);
     }
 
     [Fact]

@@ -21,7 +21,6 @@ namespace UnityEngine
         public static void Destroy(Object o)
         {
             if (o is GameObject go) go.Remove(true);
-            else if (o is Component c) c.gameObject.components.Remove(c);
             o.destroyed = true;
         }
     }

@@ -45,7 +45,7 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        public const float gravity = -9.81f;
+        const float gravity = -9.81f;
         static readonly HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
         public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask)
