@@ -114,7 +114,8 @@ public static class Anfitrion
                 }
             }
             var animator = objeto.GetComponent<Animator>();
-            foreach (var parametro in animator ? animator.parameters : new Dictionary<string, object>()) {
+            if (!animator) continue;
+            foreach (var parametro in animator.parameters) {
                 estado[objeto.name + "[" + parametro.Key + "]"] = Texto(parametro.Value);
             }
         }

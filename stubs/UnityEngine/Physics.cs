@@ -53,8 +53,8 @@ namespace UnityEngine
             foreach (var collider in Engine.Live<Collider2D>())
             {
                 if ((layerMask & (1 << collider.gameObject.layer)) == 0) continue;
-                float dx = point.x - Mathf.Max(collider.Left, System.Math.Min(point.x, collider.Right));
-                float dy = point.y - Mathf.Max(collider.Bottom, System.Math.Min(point.y, collider.Top));
+                float dx = point.x - System.Math.Clamp(point.x, collider.Left, collider.Right);
+                float dy = point.y - System.Math.Clamp(point.y, collider.Bottom, collider.Top);
                 if (dx * dx + dy * dy <= radius * radius) return collider;
             }
             return null;
@@ -92,7 +92,7 @@ namespace UnityEngine
                     }
                     else if (touching.Add((box, other)))
                     {
-                        foreach (var behaviour in Engine.Live<MonoBehaviour>().Where(b => b.gameObject == body.gameObject).ToList())
+                        foreach (var behaviour in body.gameObject.GetComponents<MonoBehaviour>())
                         {
                             behaviour.Send("OnTriggerEnter2D", other);
                         }
