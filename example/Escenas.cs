@@ -109,7 +109,6 @@ public static class Escenas
         var bosque = new GameObject("bosque");
         var suelo = new GameObject("camino_suelo");
         suelo.transform.parent = bosque.transform;
-        suelo.transform.localScale = new Vector3(20, 1, 1);
         suelo.AddComponent<SpriteRenderer>().sprite = new Sprite { rect = new Rect(0, 0, 1751, 100) };
         return Engine.Prefab(bosque);
     }

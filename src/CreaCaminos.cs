@@ -56,7 +56,7 @@ public class CreaCaminos : MonoBehaviour {
             Vector2 anchoVector = rendererSegmento.sprite.rect.size;
             // Sprite pixel width divided by 87.55 gives world width, e.g. 1751 px gives 20 units.
             float anchoSegmento = anchoVector.x / 87.55f; // Para que se vea del tamaño originalmente diseñado
-            var segmentoInicio = segmento.transform.position.x + 0.5f * anchoSegmento;
+            var segmentoInicio = segmento.transform.position.x - 0.5f * anchoSegmento;
             var segmentoFinal = segmentoInicio + anchoSegmento;
 
             // One segment starting past the right edge is enough to stop creation for this step.
@@ -82,9 +82,7 @@ public class CreaCaminos : MonoBehaviour {
     void creaCamino(float final) {
         // Creación nuevo camino
         var segmento = Instantiate(bosquePrefab[0]); // Se instancia un nuevo segmento del primer perfil
-        // Width here comes from the local scale of "camino_suelo", not from the sprite size used
-        // in compruebaCamino.
-        float anchoSegmento = segmento.transform.Find("camino_suelo").localScale.x;
+        float anchoSegmento = segmento.transform.Find("camino_suelo").gameObject.GetComponent<SpriteRenderer>().sprite.rect.size.x / 87.55f;
         var segmentoX = final + 0.5f * anchoSegmento;
         segmento.transform.position = new Vector3(segmentoX, 0, 0); // Se desplaza el perfil hacia la derecha
         bosqueActual.Add(segmento);

@@ -154,6 +154,14 @@ public class combate2 : MonoBehaviour
         switch (estado)
         {
             case 1:
+                // Pause before the paso runs; every paso that changes state also resets
+                // temporizador to 0 and tiempo to 0.75, giving 0.75 s between steps.
+                if (tiempo > temporizador)
+                {
+                    temporizador += Time.deltaTime;
+                }
+                else
+                {
                 enemanimator.SetBool("Defiende", true);
                 enemanimator.SetBool("Ataca", false);
                 enemanimator.SetBool("Izquierda", false);
@@ -174,14 +182,6 @@ public class combate2 : MonoBehaviour
                 
                 evade = false;
 
-                // Pause before the paso runs; every paso that changes state also resets
-                // temporizador to 0 and tiempo to 0.75, giving 0.75 s between steps.
-                if (tiempo > temporizador)
-                {
-                    temporizador += Time.deltaTime;
-                }
-                else
-                {
                     paso1();
                 }
                 break;
@@ -335,8 +335,8 @@ public class combate2 : MonoBehaviour
             enemanimator.SetBool("Arriba", false);
             enemanimator.SetBool("Abajo", false);
 
-            energiaPlayer += 15;
-            energiaEnem += 10;
+            energiaPlayer = Mathf.Min(energiaPlayer + 15, energiaPlayerMax);
+            energiaEnem = Mathf.Min(energiaEnem + 10, energiaEnemMax);
 
             animator.SetBool("Pierdeturno", true);
             enemanimator.SetBool("Pierdeturno", true);
@@ -671,8 +671,8 @@ public class combate2 : MonoBehaviour
             enemanimator.SetBool("Arriba", false);
             enemanimator.SetBool("Abajo", false);
 
-            energiaEnem += 15;
-            energiaPlayer += 10;
+            energiaEnem = Mathf.Min(energiaEnem + 15, energiaEnemMax);
+            energiaPlayer = Mathf.Min(energiaPlayer + 10, energiaPlayerMax);
 
             animator.SetBool("Pierdeturno", true);
             enemanimator.SetBool("Pierdeturno", true);

@@ -144,6 +144,9 @@ public class combatePlayer : MonoBehaviour {
 		// Resets all pose flags at the start of the player's turn so no pose from the last
 		// exchange stays active.
 		case 1:
+			if (tiempo > temporizador) {
+				temporizador = temporizador + Time.deltaTime;
+			} else {
                     enemanimator.SetBool("Defiende", true);
                     enemanimator.SetBool("Ataca", false);
 
@@ -166,9 +169,6 @@ public class combatePlayer : MonoBehaviour {
 
                     evade = false;
 
-                    if (tiempo > temporizador) {
-				temporizador = temporizador + Time.deltaTime;
-			} else {
 				paso1 ();
 			}
 			break;
@@ -298,13 +298,18 @@ public class combatePlayer : MonoBehaviour {
 			enemanimator.SetBool ("Arriba", false);
 			enemanimator.SetBool ("Abajo", false);
 
-			energiaPlayer = energiaPlayer + 15;
-			energiaEnem = energiaEnem + 10;
+			energiaPlayer = Mathf.Min (energiaPlayer + 15, energiaPlayerMax);
+			energiaEnem = Mathf.Min (energiaEnem + 10, energiaEnemMax);
 
 			animator.SetBool ("Pierdeturno", true);
 			enemanimator.SetBool ("Pierdeturno", true);
 
 			estado = 4;
+
+			tiempo = 0.75f;
+			temporizador = 0;
+			tiempoRespuesta = 2f;
+			temporizadorRespuesta = 0;
 		}
 	}
 
@@ -518,12 +523,12 @@ public class combatePlayer : MonoBehaviour {
 			energiaEnem = energiaEnem - 5;
 			break;
 
-		// The enemy rests: the enemy gains 15, the player gains 10, and play goes straight back to
-		// the player's attack turn.
+		// The enemy rests: the enemy gains 15, the player gains 10, each up to its maximum, and play
+		// goes straight back to the player's attack turn.
 		case "descansa":
                     estado = 1;
-                    energiaEnem = energiaEnem + 15;
-                    energiaPlayer = energiaPlayer + 10;
+                    energiaEnem = Mathf.Min (energiaEnem + 15, energiaEnemMax);
+                    energiaPlayer = Mathf.Min (energiaPlayer + 10, energiaPlayerMax);
 			break;
 		}
 

@@ -31,6 +31,8 @@ public class Combate2Tests : Escena
         Assert.Equal(75, combate.energiaPlayer);
         Assert.Equal(89, combate.energiaEnem);
         Assert.False(combate.pierde || combate.gana);
+        Linea("");
+        Assert.True(Parametro("enem", "Abajo"));
     }
 
     [Fact]
@@ -59,9 +61,9 @@ public class Combate2Tests : Escena
     public void ATimedOutAttackLosesTheTurn()
     {
         Intercambio();
-        float jugador = combate.energiaPlayer, enem = combate.energiaEnem;
+        float jugador = combate.energiaPlayer;
         Hasta(() => combate.estado == 1);
-        Assert.Equal(enem + 15, combate.energiaEnem);
+        Assert.Equal(combate.energiaEnemMax, combate.energiaEnem);
         Assert.Equal(jugador + 10, combate.energiaPlayer);
     }
 

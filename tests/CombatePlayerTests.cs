@@ -40,17 +40,22 @@ public class CombatePlayerTests : Escena
         Assert.InRange(Objeto("enem").transform.position.x, 6.5f, 7.5f);
         Assert.InRange(Objeto("jugador").transform.position.x, 0.5f, 1.5f);
 
-        Assert.Contains(AtaqueDefendido(), new[] { "up", "down", "left" });
+        var movimiento = AtaqueDefendido();
+        Assert.Contains(movimiento, new[] { "up", "down", "left" });
         Assert.Equal(1, combate.estado);
         Assert.False(combate.pierde);
+        Linea("");
+        Assert.True(Parametro("enem", movimiento == "up" ? "Abajo" : "Derecha"));
     }
 
     [Fact]
     public void NoAttackWithinTheWindowLosesTheTurn()
     {
         Hasta(() => combate.estado == 4);
-        Assert.Equal(115, combate.energiaPlayer);
-        Assert.Equal(110, combate.energiaEnem);
+        Assert.Equal(100, combate.energiaPlayer);
+        Assert.Equal(100, combate.energiaEnem);
+        Linea("");
+        Assert.Equal(4, combate.estado);
         Assert.True(Parametro("jugador", "Pierdeturno"));
     }
 

@@ -118,8 +118,16 @@ public class PersecucionTests : Escena
         Assert.False(primerObstaculo);
         Assert.All(caminos.obstaculosActuales, o => Assert.True(o.transform.position.x >= x - pantalla));
         Assert.Contains(caminos.bosqueActual, s => s.transform.position.x + 10 > x + pantalla);
-        Assert.InRange(caminos.bosqueActual.Count, 1, 3);
+        Assert.InRange(caminos.bosqueActual.Count, 1, 4);
         Assert.Single(caminos.obstaculosActuales, o => o.transform.position.x >= x + pantalla);
+    }
+
+    [Fact]
+    public void CreaCaminosLaysEachSegmentWhereTheLastOneEnds()
+    {
+        Linea("wait 5");
+        var centros = Busca<CreaCaminos>().bosqueActual.Select(s => System.Math.Round(s.transform.position.x, 2)).OrderBy(x => x);
+        Assert.Equal(new[] { 10.0, 30.0, 50.0 }, centros);
     }
 
     [Fact]
