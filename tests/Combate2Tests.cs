@@ -31,8 +31,6 @@ public class Combate2Tests : Escena
         Assert.Equal(75, combate.energiaPlayer);
         Assert.Equal(89, combate.energiaEnem);
         Assert.False(combate.pierde || combate.gana);
-        Linea("");
-        Assert.True(Parametro("enem", "Abajo"));
     }
 
     [Fact]

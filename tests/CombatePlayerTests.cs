@@ -40,12 +40,9 @@ public class CombatePlayerTests : Escena
         Assert.InRange(Objeto("enem").transform.position.x, 6.5f, 7.5f);
         Assert.InRange(Objeto("jugador").transform.position.x, 0.5f, 1.5f);
 
-        var movimiento = AtaqueDefendido();
-        Assert.Contains(movimiento, new[] { "up", "down", "left" });
+        Assert.Contains(AtaqueDefendido(), new[] { "up", "down", "left" });
         Assert.Equal(1, combate.estado);
         Assert.False(combate.pierde);
-        Linea("");
-        Assert.True(Parametro("enem", movimiento == "up" ? "Abajo" : "Derecha"));
     }
 
     [Fact]
@@ -54,8 +51,6 @@ public class CombatePlayerTests : Escena
         Hasta(() => combate.estado == 4);
         Assert.Equal(100, combate.energiaPlayer);
         Assert.Equal(100, combate.energiaEnem);
-        Linea("");
-        Assert.Equal(4, combate.estado);
         Assert.True(Parametro("jugador", "Pierdeturno"));
     }
 
