@@ -49,7 +49,7 @@ public class Correr : MonoBehaviour {
 
 
 	private void Start () {
-		animator = GetComponent (typeof (Animator)) as Animator;
+		animator = GetComponent<Animator> ();
 
 		float camHeight = 2f * Camera.main.orthographicSize;
 		distPantalla = camHeight * Camera.main.aspect * 45;

@@ -63,8 +63,8 @@ public class combatePlayer : MonoBehaviour {
 	/// slot, so the list needs these four entries in this order.
 	/// </summary>
 	private void Start () {
-		animator = GetComponent (typeof (Animator)) as Animator;
-		enemanimator = enem.GetComponent(typeof (Animator)) as Animator;
+		animator = GetComponent<Animator> ();
+		enemanimator = enem.GetComponent<Animator>();
 
 		// Both fighters start at full energy; calculaEnergDist turns the ratio into the animator's
 		// tiredness value.
