@@ -51,8 +51,8 @@ public class Correr : MonoBehaviour {
 	private void Start () {
 		animator = GetComponent<Animator> ();
 
-		float camHeight = 2f * Camera.main.orthographicSize;
-		distPantalla = camHeight * Camera.main.aspect * 45;
+		float altPantalla = 2f * Camera.main.orthographicSize;
+		distPantalla = altPantalla * Camera.main.aspect * 45;
 	}
 
 
@@ -322,13 +322,13 @@ public class Correr : MonoBehaviour {
 
 		// These offsets divide by tamañoGUI, so they grow as the icon shrinks. At tamañoGUI 0.5
 		// they are 24 and 32.
-		float macipx = 6/((tamañoGUI)/2.0f);
-		float macipy = 8/((tamañoGUI)/2.0f);
+		float margenX = 6/((tamañoGUI)/2.0f);
+		float margenY = 8/((tamañoGUI)/2.0f);
 
 		GUI.DrawTexture(posFondo,GUI_fondo);
 
 		if (tamañoGUI > 0.5f) {
-			Rect pos = new Rect(Screen.width-97+(macipx*0.5f), 17+macipy, (35*tamañoGUI), (70*tamañoGUI));
+			Rect pos = new Rect(Screen.width-97+(margenX*0.5f), 17+margenY, (35*tamañoGUI), (70*tamañoGUI));
 			GUI.DrawTexture(pos,GUI_icono);
 		} else {
 			Rect pos = new Rect(Screen.width-85, 50, (35*tamañoGUI), (70*tamañoGUI));

@@ -1019,8 +1019,8 @@ public class combate2 : MonoBehaviour
         centeredStyle.alignment = TextAnchor.UpperCenter;
         GUI.Label(new Rect(Screen.width / 2 - 500, Screen.height / 4 - 25, 1000, 100), mensaje, centeredStyle);
 
-        Color myColor = new Color(0.76f, 0.40f, 0.13f, 1.0f);
-        GUI.contentColor = myColor;
+        Color colSharp = new Color(0.76f, 0.40f, 0.13f, 1.0f);
+        GUI.contentColor = colSharp;
 
         // The text is drawn twice, the second copy 2 px left and 1 px up in another colour, over
         // the black one to give a shadow.
