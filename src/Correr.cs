@@ -132,9 +132,10 @@ public class Correr : MonoBehaviour {
 
 		//comprobaciones de colisiones
 		if (colision == true && quitaControl == true) {
-			// After a fall, control stays off until cooldown passes 50. Line 872 also adds 1 each
-			// step, so cooldown rises by 2 per step and the wait is about 26 steps. After that
-			// levanta is set, and the player has to press the chord to get up.
+			// After a fall, control stays off until cooldown passes 50. The increment at the end of
+			// FixedUpdate also adds 1 each step, so cooldown rises by 2 per step and the wait is
+			// about 26 steps. After that levanta is set, and the player has to press the chord to
+			// get up.
 			if (cooldown > 50) {
 				colision = false;
 				quitaControl = false;

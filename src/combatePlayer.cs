@@ -135,7 +135,6 @@ public class combatePlayer : MonoBehaviour {
 
 
 	//métodos suplementarios
-	//1.
 	void estadoActual () {
 		// Every state first waits until temporizador has counted up to tiempo, which is usually
 		// 0.75 s, and only then runs its paso method. States 1-3 are the player's attack turn and
